@@ -9,26 +9,41 @@ namespace PlaylistEditor
     /// </summary>
     class ClassGrid : DataGridView
     {
-        bool adding;
+        int moving;
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            // The grid follows the table while the row is added; the cell is set once it is bound anew.
-            if (adding)
+            if (rowIndex == NewRowIndex && DataSource is DataTable table)
             {
-                return true;
-            }
-            // While the table itself adds a row the grid lags behind it, and this is not the new row.
-            if (rowIndex == NewRowIndex && DataSource is DataTable table && rowIndex == table.DefaultView.Count)
-            {
+                // The grid follows the table to a row it adds before the grid shows that row.
+                if (rowIndex < table.DefaultView.Count)
+                {
+                    return true;
+                }
                 EndEdit();
-                adding = true;
                 table.Rows.Add();
-                adding = false;
                 DataSource = null;
                 DataSource = table;
             }
-            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            moving++;
+            try
+            {
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            finally
+            {
+                moving--;
+            }
+        }
+
+        // Following the table's position as the cell moves, Mono's grid selects that row alone;
+        // the click or key that moved the cell selects as it should afterwards.
+        protected override void SetSelectedRowCore(int rowIndex, bool selected)
+        {
+            if (moving == 0)
+            {
+                base.SetSelectedRowCore(rowIndex, selected);
+            }
         }
     }
 }

@@ -12,15 +12,10 @@ namespace PlaylistEditor.Tests
         [Fact]
         public void SaveWritesTheTypedEntries()
         {
-            var dt = new Form1().dt;
-            var row = dt.Rows.Add();
-            row["tvg-id"] = "ch1";
-            row["group-title"] = "News";
-            row["http-referrer"] = "http://ref/";
-            row["inputstream.adaptive.license_type"] = "clearkey";
-            row["Name"] = "One";
-            row["Link"] = "http://one/";
-            dt.Rows.Add(null, null, null, null, null, null, null, "Two", "http://two/");
+            var form = new Form1();
+            CopyPasteTests.TypeEntry(form, "ch1", null, null, "News", "http://ref/", "clearkey", null, "One", "http://one/");
+            CopyPasteTests.TypeEntry(form, null, null, null, null, null, null, null, "Two", "http://two/");
+            var dt = form.dt;
 
             ClassWriteData.Write(dt, ClassDataset.Columns, file, "#EXTM3U", Encoding.UTF8);
 
