@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using PlaylistEditor;
 
 namespace PlaylistEditor
 {
@@ -98,11 +97,11 @@ namespace PlaylistEditor
 
         static DataTable Convert2UTF8(DataTable dt)
         {
-            foreach (var column in dt.Columns)
+            foreach (DataColumn column in dt.Columns)
             {
                 for (int row = 0; row < dt.Rows.Count; row++)
                 {
-                    dt.Rows[row][(DataColumn)column] = StringExtensions.ToUTF8(dt.Rows[row].Field<string>((DataColumn)column));
+                    dt.Rows[row][column] = StringExtensions.ToUTF8(dt.Rows[row].Field<string>(column));
                 }
             }
             return dt;
