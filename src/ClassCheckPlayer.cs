@@ -111,9 +111,9 @@ namespace PlaylistEditor
                 using (var regParentKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64))
                 {
                     {
-                        for (int hive = 0, loopTo = uninstallRegistryKeys.Length - 1; hive <= loopTo; hive++)
+                        for (int keyIndex = 0; keyIndex < uninstallRegistryKeys.Length; keyIndex++)
                         {
-                            using (var regKey = regParentKey.OpenSubKey(uninstallRegistryKeys[hive]))
+                            using (var regKey = regParentKey.OpenSubKey(uninstallRegistryKeys[keyIndex]))
                             {
                                 foreach (string subKeyName in regKey.GetSubKeyNames())
                                 {
@@ -155,9 +155,9 @@ namespace PlaylistEditor
                 using (var regParentKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64))
                 {
                     {
-                        for (int hive = 0, loopTo = uninstallRegistryKeys.Length - 1; hive <= loopTo; hive++)
+                        for (int keyIndex = 0; keyIndex < uninstallRegistryKeys.Length; keyIndex++)
                         {
-                            using (var regKey = regParentKey.OpenSubKey(uninstallRegistryKeys[hive]))
+                            using (var regKey = regParentKey.OpenSubKey(uninstallRegistryKeys[keyIndex]))
                             {
                                 foreach (string subKeyName in regKey.GetSubKeyNames())
                                 {
