@@ -11,10 +11,10 @@ namespace PlaylistEditor
         /// </summary>
         public static string ToUTF8(this string text)
         {
-            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
             byte[] preamble = Encoding.UTF8.GetPreamble();
             byte[] combinedPreambleAndBytes = preamble.Concat(bytes).ToArray();
-            return new System.Text.UTF8Encoding(true).GetString(combinedPreambleAndBytes);
+            return new UTF8Encoding(true).GetString(combinedPreambleAndBytes);
         }
     }
 }
